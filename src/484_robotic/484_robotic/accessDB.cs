@@ -22,7 +22,7 @@ namespace _484_robotic
             ArrayList back_ArrayList = new ArrayList();
 
             //存储记录的字段个数
-            int FieldCount=0;
+            int fieldCount=0;
             //OleDbDataReader，用于SQL查询
             OleDbDataReader myReader=null;
             //OleDbCommand命令封装连接
@@ -40,14 +40,14 @@ namespace _484_robotic
                 //执行ExecuteReader查询
                 myReader=myCommand.ExecuteReader();
                 //获得字段个数
-                FieldCount=myReader.FieldCount;
+                fieldCount=myReader.FieldCount;
                 //遍历所有的记录
                 while(myReader.Read())   
                 {
                     //创建当前记录的空的ArrayList
                     ArrayList currentRecord=new ArrayList();
                     //遍历记录的字段
-                    for(int i=0;i<FieldCount;i++)   
+                    for(int i=0;i<fieldCount;i++)   
                     {
                         //逐一添加到结果中
                         currentRecord.Add(myReader[i].ToString());
